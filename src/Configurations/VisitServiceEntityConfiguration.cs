@@ -10,4 +10,13 @@ namespace gardenor.lims.patientportal.Configurations;
 /// </summary>
 internal class VisitServiceEntityConfiguration : IEntityTypeConfiguration<VisitServiceEntity>
 {
+    public void Configure(EntityTypeBuilder<VisitServiceEntity> builder)
+    {
+        builder.ToTable(patientportalDbProperties.DbTablePrefix + "VisitServiceEntity", patientportalDbProperties.DbSchema);
+
+        // The result lives in the service's row; a service without a result loads with Result null.
+        builder.OwnsOne(v => v.Result);
+
+        builder.ConfigureByConvention();
+    }
 }

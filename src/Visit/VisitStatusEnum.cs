@@ -1,0 +1,5 @@
+namespace gardenor.lims.patientportal.Visit;
+
+public enum VisitStatusEnum
+{
+}
