@@ -388,8 +388,7 @@ namespace gardenor.lims.patientportal.Migrations
                     b.Property<decimal?>("Covid19base_amount")
                         .ValueGeneratedOnAdd()
                         .HasPrecision(38, 0)
-                        .HasColumnType("decimal(18,2)")
-                        .HasField("_covid19base_amount");
+                        .HasColumnType("decimal(18,2)");
 
                     b.Property<int>("Duration")
                         .HasColumnType("Number");
@@ -400,8 +399,7 @@ namespace gardenor.lims.patientportal.Migrations
                     b.Property<decimal?>("Rtkbase_amount")
                         .ValueGeneratedOnAdd()
                         .HasPrecision(38, 0)
-                        .HasColumnType("decimal(18,2)")
-                        .HasField("_rtkbase_amount");
+                        .HasColumnType("decimal(18,2)");
 
                     b.Property<int>("ServiceGroupId")
                         .HasColumnType("Number");
@@ -421,14 +419,12 @@ namespace gardenor.lims.patientportal.Migrations
                     b.Property<decimal?>("Wellnessbase_amount")
                         .ValueGeneratedOnAdd()
                         .HasPrecision(38, 0)
-                        .HasColumnType("decimal(18,2)")
-                        .HasField("_wellnessbase_amount");
+                        .HasColumnType("decimal(18,2)");
 
                     b.Property<decimal?>("Xraybase_amount")
                         .ValueGeneratedOnAdd()
                         .HasPrecision(38, 0)
-                        .HasColumnType("decimal(18,2)")
-                        .HasField("_xraybase_amount");
+                        .HasColumnType("decimal(18,2)");
 
                     b.HasKey("Id");
 

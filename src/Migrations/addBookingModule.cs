@@ -45,8 +45,7 @@ namespace gardenor.lims.patientportal.Migrations
                 name: "AppointmentSlot",
                 columns: table => new
                 {
-                    Id = table.Column<string>(type: "varchar(36)", maxLength: 36, nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    Id = table.Column<string>(type: "varchar(36)", maxLength: 36, nullable: false),
                     StartDateTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
                     ServiceGroupId = table.Column<int>(type: "integer", nullable: false),
                     LastUpdated = table.Column<DateOnly>(type: "date", nullable: false),
@@ -72,8 +71,7 @@ namespace gardenor.lims.patientportal.Migrations
                 name: "base_bookingorder",
                 columns: table => new
                 {
-                    Id = table.Column<string>(name: "BookingOrderId", type: "varchar(36)", maxLength: 36, nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    Id = table.Column<Guid>(name: "BookingOrderId", type: "uuid", nullable: false),
                     BookingChannel = table.Column<int>(type: "integer", nullable: true),
                     Channel = table.Column<string>(type: "varchar(255)", maxLength: 255, nullable: true),
                     CurrencyCode = table.Column<int>(type: "integer", nullable: true),
@@ -97,8 +95,7 @@ namespace gardenor.lims.patientportal.Migrations
                 name: "gardenor_appointmentslot_appointmentslotlocation_vers",
                 columns: table => new
                 {
-                    Id = table.Column<string>(name: "AppointmentSlotLocationId", type: "varchar(36)", maxLength: 36, nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    Id = table.Column<string>(name: "AppointmentSlotLocationId", type: "varchar(36)", maxLength: 36, nullable: false),
                     BranchId = table.Column<string>(name: "BranchId", type: "varchar(50)", maxLength: 50, nullable: true),
                     AppointmentSlotId = table.Column<string>(name: "AppointmentSlotId", type: "varchar(36)", maxLength: 36, nullable: false),
                     ResourceId = table.Column<string>(name: "ResourceId", type: "varchar(18)", maxLength: 18, nullable: true),
@@ -128,8 +125,7 @@ namespace gardenor.lims.patientportal.Migrations
                 name: "base_bookingsingleappointment",
                 columns: table => new
                 {
-                    Id = table.Column<string>(name: "BookingSingleAppointmentId", type: "varchar(36)", maxLength: 36, nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    Id = table.Column<string>(name: "BookingSingleAppointmentId", type: "varchar(36)", maxLength: 36, nullable: false),
                     AppointmentBookingId = table.Column<string>(name: "AppointmentBookingId", type: "varchar(36)", maxLength: 36, nullable: false),
                     OrganizationLocationId = table.Column<string>(name: "BranchId", type: "varchar(36)", maxLength: 36, nullable: true),
                     ResourceId = table.Column<string>(type: "varchar(36)", maxLength: 36, nullable: true),
@@ -168,8 +164,7 @@ namespace gardenor.lims.patientportal.Migrations
                 name: "base_bookingusercontact",
                 columns: table => new
                 {
-                    Id = table.Column<string>(name: "BookingUserContactId", type: "varchar(36)", maxLength: 36, nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    Id = table.Column<string>(name: "BookingUserContactId", type: "varchar(36)", maxLength: 36, nullable: false),
                     BookingOrderId = table.Column<Guid>(name: "BookingOrderId", type: "uuid", nullable: true),
                     CustomerCountryCode = table.Column<string>(type: "varchar(25)", maxLength: 25, nullable: true),
                     CustomerEmail = table.Column<string>(type: "varchar(100)", maxLength: 100, nullable: true),
@@ -219,12 +214,6 @@ namespace gardenor.lims.patientportal.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.DropTable(
-                name: "base_appointmentslot");
-
-            migrationBuilder.DropTable(
-                name: "base_appointmentslot_location_vers");
-
             // Tables that reference base_bookingorder are dropped before it, so their foreign keys
             // do not block that drop.
             migrationBuilder.DropTable(
