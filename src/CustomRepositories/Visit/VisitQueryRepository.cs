@@ -165,13 +165,12 @@ namespace gardenor.lims.patientportal.CustomRepositories.Visit
             {
                 return Enumerable.Empty<ResultObject>().ToList();
             }
-            // Matching runs in memory on the loaded services: each stored service code is trimmed
-            // and lowercased, but serviceCodes is compared as given, so callers must pass codes
-            // already trimmed and lowercased or they will not match. Services whose Result is null
-            // are dropped, so the list can be shorter than serviceCodes.
+            // Matching runs in memory on the loaded services: the stored and the given service codes
+            // are both trimmed and lowercased, so matching ignores case and surrounding spaces.
+            // Services whose Result is null are dropped, so the list can be shorter than serviceCodes.
             return visitEntity
                 .VisitServices
-                .Where(o => serviceCodes.Contains(o.ServiceCode.Trim().ToLower())).Where(x => x.Result != null)
+                .Where(o => serviceCodes.Select(c => c.Trim().ToLower()).Contains(o.ServiceCode.Trim().ToLower())).Where(x => x.Result != null)
                 .Select(x => x.Result).ToList();
         }
     }
