@@ -10,9 +10,10 @@ if [ ! -x "$bin/pg_ctl" ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq postgresql >/dev/null
 fi
 
-# initdb refuses to run as root, so root runs the server as the postgres user.
+# initdb refuses to run as root, so root runs the server as the postgres user, from the server's
+# own folder, which that user can enter.
 as_server_user() {
-  if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi
+  if [ "$(id -u)" = 0 ]; then (cd "$dir" && runuser -u postgres -- "$@"); else "$@"; fi
 }
 
 dir=$(mktemp -d)
@@ -25,7 +26,7 @@ stop() {
 }
 trap stop EXIT
 
-cd "$dir" && as_server_user "$bin/initdb" -D "$dir/data" -U postgres --auth=trust >/dev/null && cd - >/dev/null
+as_server_user "$bin/initdb" -D "$dir/data" -U postgres --auth=trust >/dev/null
 as_server_user "$bin/pg_ctl" -D "$dir/data" -l "$dir/server.log" -w \
   -o "-c listen_addresses=127.0.0.1 -p $port -k $dir" start >/dev/null
 
