@@ -1,3 +1,4 @@
+using gardenor.lims.patientportal.Migrations;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -27,6 +28,15 @@ public class MigrationTests : IClassFixture<TestDatabase>
 
         Assert.Empty(db.Database.GetAppliedMigrations());
         Assert.Equal(new[] { "__EFMigrationsHistory" }, Tables(db));
+    }
+
+    [Fact]
+    public void Booking_order_references_use_its_key()
+    {
+        var bookingOrder = new addBookingModule().TargetModel!
+            .FindEntityType("gardenor.lims.patientportal.Appointment.Bookings.BookingOrder")!;
+        Assert.NotEmpty(bookingOrder.GetReferencingForeignKeys());
+        Assert.All(bookingOrder.GetReferencingForeignKeys(), fk => Assert.Equal(bookingOrder.FindPrimaryKey(), fk.PrincipalKey));
     }
 
     private static List<string> Tables(DbContext db) => db.Database

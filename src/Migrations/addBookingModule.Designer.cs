@@ -480,9 +480,8 @@ namespace gardenor.lims.patientportal.Migrations
 
             modelBuilder.Entity("gardenor.lims.patientportal.Appointment.Bookings.BookingOrder", b =>
                 {
-                    b.Property<string>("Id")
-                        .HasMaxLength(36)
-                        .HasColumnType("varchar(36)")
+                    b.Property<Guid>("Id")
+                        .HasColumnType("uuid")
                         .HasColumnName("BookingOrderId");
 
                     b.Property<int?>("BookingChannel")
