@@ -10,7 +10,6 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Volo.Abp;
-using Volo.Abp.Auditing;
 using Volo.Abp.Domain.Entities;
 using Volo.Abp.Domain.Repositories;
 using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
@@ -107,9 +106,8 @@ namespace gardenor.lims.patientportal.CustomRepositories.Visit
         {
             if (sorting.IsNullOrWhiteSpace())
             {
-                // Newest created first when no order is given. The cast assumes VisitEntity
-                // implements IHasCreationTime.
-                return query.OrderByDescending(e => ((IHasCreationTime)e).CreationTime);
+                // Newest created first when no order is given.
+                return query.OrderByDescending(e => e.CreationTime);
             }
 
             // The sorting text goes to System.Linq.Dynamic.Core, so it must name VisitEntity
